@@ -135,6 +135,7 @@ public class BallCollision : MonoBehaviour {
 
 		other.gameObject.GetComponent<NetAnimation>().NetAnim();
 		motivationalNetDisplay(other, i);
+		CrowdAnim();
 		Destroy(gameObject);
 	}
 
