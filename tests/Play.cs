@@ -1,0 +1,82 @@
+// Drives the scene the player builds with a person's input: taps, swipes and waits.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Play
+{
+	static readonly float gameTimer = Controls.gameTimer;
+	protected readonly StringWriter output = new StringWriter();
+	protected static readonly string[] Sides = { "up", "right", "down", "left" };
+	static readonly Vector3[] slots = { new Vector3(0, 3.7f, 0), new Vector3(2.25f, 0, 0), new Vector3(0, -3.7f, 0), new Vector3(-2.25f, 0, 0) };
+
+	protected Play()
+	{
+		Engine.Reset();
+		ScoreSystem.lifeCounter = 3;
+		Controls.gameTimer = gameTimer;
+		Console.SetOut(output);
+		Engine.Load(Scene.Build);
+	}
+
+	protected static GameObject Find(string name) => GameObject.Find(name);
+	protected static T Get<T>(string name) => Find(name).GetComponent<T>();
+	protected static Game Game => Get<Game>("Game");
+	protected static bool Shown(string name) => Find(name) && Get<SpriteRenderer>(name).enabled;
+	protected static bool Playing(string name) => Get<AudioSource>(name).isPlaying;
+	protected static float Ring => Get<Renderer>("progress").material.GetFloat("_Cutoff");
+	protected static void Wait(float seconds) => Engine.Run(seconds);
+	protected static void Tap(string name) => Assert.True(Player.Tap(name), name + " is not on screen");
+
+	protected static void Until(Func<bool> done, float seconds = 30)
+	{
+		for (int i = 0; !done(); i++)
+		{
+			Assert.True(i < seconds * 60, "waited too long");
+			Engine.Step();
+		}
+	}
+
+	static float Nearest(int side) => Enumerable.Range(0, 4).Min(i => Vector3.Distance(Find("goalWalking" + i).transform.position, slots[side]));
+	protected static bool Open(int side) => Nearest(side) > 2;
+	protected static bool Blocked(int side) => Nearest(side) < 0.01f;
+
+	// Kicks once the keepers leave the lane free, and waits for the ball to arrive.
+	protected static void Score(int side)
+	{
+		Until(() => Open(side));
+		Player.Swipe(Sides[side]);
+		Wait(0.5f);
+	}
+
+	protected static void Saved(int side)
+	{
+		Until(() => Blocked(side));
+		Player.Swipe(Sides[side]);
+		Wait(0.5f);
+	}
+
+	protected static void Menu() => Wait(4);
+
+	protected static void Tutorial()
+	{
+		for (int side = 0; side < 4; side++) Score(side);
+		Until(() => !Find("tutorial"), 2);
+	}
+
+	// A first game: the menu, play, the tutorial, and the match once "good luck" has faded.
+	protected static void Match()
+	{
+		Menu();
+		Tap("play");
+		Wait(0.5f);
+		Tutorial();
+		Wait(2.1f);
+	}
+
+	protected static void TimeOut() => Until(() => !Find("level"), Controls.gameTimer + 2);
+}
