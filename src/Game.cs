@@ -328,7 +328,7 @@ public class Game : MonoBehaviour
                 }
             });
 
-            Social.ReportScore(PlayerPrefs.GetInt("HighScore", 0), "LEADERBOARD_ID", success =>
+            Social.ReportScore(PlayerPrefs.GetInt("HighScore", 0), "YOUR_LEADERBOARD_ID", success =>
             {
             });
         }

@@ -18,8 +18,9 @@ namespace UnityEngine
 		static readonly List<Coroutine> routines = new List<Coroutine>();
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<Object> doomed = new List<Object>();
+		internal static readonly List<Action> nextFrame = new List<Action>();
 		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
-		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 		static bool loading;
 		static int frame;
 
@@ -31,6 +32,7 @@ namespace UnityEngine
 			routines.Clear();
 			invokes.Clear();
 			doomed.Clear();
+			nextFrame.Clear();
 			touching.Clear();
 			errors.Clear();
 			PlayerPrefs.values.Clear();
@@ -77,6 +79,11 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.now += Time.deltaTime;
+			foreach (Action action in nextFrame.ToList())
+			{
+				nextFrame.Remove(action);
+				action();
+			}
 			foreach (MonoBehaviour m in Scripts().Where(m => !m.started))
 			{
 				m.started = true;
@@ -110,17 +117,18 @@ namespace UnityEngine
 
 		static bool Live(Component c) => !c.destroyed && c.gameObject.activeInHierarchy;
 
-		internal static MethodInfo Method(Type type, string name)
+		internal static MethodInfo Method(Type type, string name, int parameters = 0)
 		{
-			if (methods.TryGetValue((type, name), out MethodInfo found)) return found;
+			if (methods.TryGetValue((type, name, parameters), out MethodInfo found)) return found;
 			for (Type t = type; t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
-				found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(m => m.Name == name);
-			return methods[(type, name)] = found;
+				found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+					.FirstOrDefault(m => m.Name == name && m.GetParameters().Length == parameters);
+			return methods[(type, name, parameters)] = found;
 		}
 
 		internal static bool Call(MonoBehaviour m, string name, params object[] args)
 		{
-			MethodInfo method = Method(m.GetType(), name);
+			MethodInfo method = Method(m.GetType(), name, args.Length);
 			if (method == null || m.destroyed) return false;
 			try
 			{

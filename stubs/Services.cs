@@ -26,6 +26,7 @@ namespace GooglePlayGames
 		public void ReportScore(long score, string board, Action<bool> callback)
 		{
 			boards[board] = Math.Max(score, boards.TryGetValue(board, out long best) ? best : 0);
+			Console.WriteLine("Leaderboard " + board + ": reported " + score);
 			callback(true);
 		}
 
@@ -62,10 +63,11 @@ namespace UnityEngine.Advertisements
 	{
 		public static bool IsReady(string zoneId) => true;
 
-		public static void Show(string zoneId, ShowOptions options)
+		// The ad takes the screen now and reports its end on the next frame, as a real ad reports later.
+		public static void Show(string zoneId, ShowOptions options) => Engine.nextFrame.Add(() =>
 		{
 			Console.WriteLine("Video ad played to the end");
 			options.resultCallback(ShowResult.Finished);
-		}
+		});
 	}
 }
