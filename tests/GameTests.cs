@@ -81,17 +81,154 @@ public class GameTests : Play
 	{
 		Match();
 		Until(() => !Find("arrow1") && Open(1));
-		Wait(3);
 		Player.Swipe("right");
 		Wait(0.6f);
-		Assert.Equal(1, ScoreSystem.score);
-		Assert.Equal("1", Get<ScoreSystem>("Game").scoreText.text);
+		// An arrow shown in the ball's flight would make it +5, as the bonus test checks.
+		int points = Find("one(Clone)") ? 1 : 5;
+		Assert.Equal(points, ScoreSystem.score);
+		Assert.Equal("" + points, Get<ScoreSystem>("Game").scoreText.text);
 		Assert.True(Playing("goal1") || Playing("goal2"));
 		Assert.Equal("NET3", Get<SpriteRenderer>("NET1").sprite.name);
 		Assert.Single(Enumerable.Range(0, 5), i => Shown("MN" + i));
-		Assert.NotNull(Find("one(Clone)"));
 		Assert.NotNull(Find("star(Clone)"));
 		Assert.Contains(Get<Crowd>("Crowd").crowdRightList, c => c.GetComponent<SpriteRenderer>().sprite.name != "crowd30" && c.GetComponent<SpriteRenderer>().sprite.name != "crowd40");
 		Assert.InRange(Ring, 0, 0.1f);
+	}
+
+	[Fact]
+	public void KeeperSaveCostsALifeWithFailSoundShakeAndMessage()
+	{
+		Match();
+		Until(() => Blocked(0));
+		Player.Swipe("up");
+		Until(() => Playing("fail"), 0.5f);
+		Assert.Equal(0.1f, Mathf.Abs(Find("Main Camera").transform.position.x), 3);
+		Assert.Single(Enumerable.Range(0, 4), i => Shown("MK" + i));
+		Wait(0.3f);
+		Assert.Equal(0, Find("Main Camera").transform.position.x);
+		Assert.Null(Find("life0"));
+		Assert.Equal(2, ScoreSystem.lifeCounter);
+		Assert.Equal(0, ScoreSystem.score);
+		Wait(0.3f);
+		Assert.Null(Find("kickedBall(Clone)"));
+	}
+
+	[Fact]
+	public void KeepersSwapPlacesAndSpeedUpAsTheScoreGrows()
+	{
+		Match();
+		GameObject[] keepers = Game.keeper;
+		string tags = string.Concat(keepers.Select(k => k.tag));
+		Until(() => keepers.Any(k => k.GetComponent<SpriteRenderer>().sprite.name == "goalWalking2"), 5);
+		Until(() => string.Concat(keepers.Select(k => k.tag)) != tags, 5);
+		Assert.Equal("0123", string.Concat(keepers.Select(k => k.tag).OrderBy(t => t)));
+		foreach (GameObject k in keepers)
+		{
+			Assert.Equal(Slots[int.Parse(k.tag)], k.transform.position);
+			Assert.Equal(new[] { 270, 180, 90, 0 }[int.Parse(k.tag)], k.transform.eulerAngles.z, 2);
+		}
+		float moveTime = Game.moveTime, timer = Controls.gameTimer;
+		Assert.Equal(5, ArrowGoal(out _));
+		Assert.InRange(ScoreSystem.score, 5, 9);
+		Assert.Equal(moveTime - 0.1f, Game.moveTime, 4);
+		Assert.Equal(timer - 2, Controls.gameTimer);
+	}
+
+	[Fact]
+	public void BonusArrowWigglesFadesUnderTheBallAndGivesFive()
+	{
+		Match();
+		Until(() => ShownArrow() >= 0, 10);
+		GameObject arrow = Find("arrow" + ShownArrow());
+		Vector3 at = arrow.transform.position;
+		Assert.Contains(Enumerable.Range(0, 12).Select(_ => { Engine.Step(); return arrow.transform.position; }).ToList(), p => p != at);
+		Assert.Equal(5, ArrowGoal(out int side));
+		Assert.NotNull(Find("five(Clone)"));
+		Assert.True(Game.arrows[side].GetComponent<ArrowFadeOut>().isFaded);
+		Assert.Null(Find("arrow" + side));
+	}
+
+	[Fact]
+	public void ShotTimerRingFillsThenEndsTheGame()
+	{
+		Match();
+		float ring = Ring;
+		Wait(1);
+		Assert.Equal(ring + 1 / Controls.gameTimer, Ring, 2);
+		TimeOut();
+		Assert.True(Find("gameOver"));
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(-12, Find("adLogic").transform.position.y);
+	}
+
+	[Fact]
+	public void PauseFreezesThePlayAndResumeGoesOn()
+	{
+		Match();
+		Tap("pause");
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(Shown("transparent") && Shown("soccerSprite") && Shown("play"));
+		Assert.True(Playing("mainmenu"));
+		Assert.False(Playing("chanting"));
+		float ring = Ring;
+		Vector3[] at = Game.keeper.Select(k => k.transform.position).ToArray();
+		Wait(1);
+		Assert.Equal(ring, Ring);
+		Assert.Equal(at, Game.keeper.Select(k => k.transform.position));
+		Tap("play");
+		Assert.Equal(1, Time.timeScale);
+		Assert.Null(Find("play"));
+		Assert.True(Playing("chanting"));
+		Assert.False(Playing("mainmenu"));
+		Wait(0.5f);
+		Assert.True(Ring > ring);
+	}
+
+	[Fact]
+	public void BackKeyStopsTheShowingMessage()
+	{
+		Match();
+		Until(() => !Find("arrow2") && Open(2));
+		Player.Swipe("down");
+		Wait(0.5f);
+		GameObject message = Enumerable.Range(0, 5).Select(i => Find("MN" + i)).Single(m => m.GetComponent<SpriteRenderer>().enabled);
+		Vector3 scale = message.transform.localScale;
+		Assert.True(Find("one(Clone)") || Find("five(Clone)"));
+		Engine.Hold(KeyCode.Escape);
+		Engine.Step();
+		Assert.False(Find("one(Clone)") || Find("five(Clone)"));
+		Wait(0.1f);
+		Assert.Equal(scale, message.transform.localScale);
+	}
+
+	[Fact]
+	public void InTheTutorialASaveCostsNoLifeAndTheHintStays()
+	{
+		Menu();
+		Tap("play");
+		Wait(0.5f);
+		Until(() => Blocked(0));
+		Player.Swipe("up");
+		Wait(1);
+		Assert.True(Playing("fail"));
+		Assert.Equal(3, ScoreSystem.lifeCounter);
+		Assert.NotNull(Find("life0"));
+		Assert.True(Shown("tutorialTop"));
+		Assert.True(Game.shootedUp);
+	}
+
+	[Fact]
+	public void ThreeSavesEndTheMatch()
+	{
+		Match();
+		for (int i = 0; i < 3; i++)
+		{
+			Until(() => Blocked(i % 4));
+			Player.Swipe(Sides[i % 4]);
+			Wait(0.6f);
+		}
+		Assert.Equal(3, ScoreSystem.lifeCounter);
+		Assert.Null(Find("level"));
+		Assert.True(Find("gameOver"));
 	}
 }

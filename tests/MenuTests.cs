@@ -28,4 +28,42 @@ public class MenuTests : Play
 		Assert.NotNull(Find("flashLight(Clone)"));
 		Assert.True(Playing("mainmenu"));
 	}
+
+	[Fact]
+	public void SoundButtonMutesThenUnmutes()
+	{
+		Menu();
+		Tap("sound");
+		Assert.Equal(0, AudioListener.volume);
+		Assert.Equal("fullVolume", Get<SpriteRenderer>("sound").sprite.name);
+		Tap("sound");
+		Assert.Equal(1, AudioListener.volume);
+		Assert.Equal("noVolume", Get<SpriteRenderer>("sound").sprite.name);
+	}
+
+	[Fact]
+	public void RateOpensTheStorePage()
+	{
+		Menu();
+		Tap("rate");
+		Assert.Contains("Open URL: market://details?id=com.RensaTra.oneShotSoccer", output.ToString());
+	}
+
+	[Fact]
+	public void LeaderboardSignsInShowsTheBoardAndReportsTheBest()
+	{
+		Menu();
+		Tap("leaderBoard");
+		Assert.Contains("connected to ur id on play services", output.ToString());
+		Assert.Contains("Leaderboard YOUR_LEADERBOARD_ID: ", output.ToString());
+		Assert.Contains("Leaderboard YOUR_LEADERBOARD_ID: reported 0", output.ToString());
+	}
+
+	[Fact]
+	public void TournamentButtonShowsTheTournament()
+	{
+		Menu();
+		Tap("appprixTournament");
+		Assert.Contains("Tournament scores: ", output.ToString());
+	}
 }

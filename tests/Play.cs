@@ -7,12 +7,12 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class Play
+public abstract class Play : IDisposable
 {
 	static readonly float gameTimer = Controls.gameTimer;
 	protected readonly StringWriter output = new StringWriter();
 	protected static readonly string[] Sides = { "up", "right", "down", "left" };
-	static readonly Vector3[] slots = { new Vector3(0, 3.7f, 0), new Vector3(2.25f, 0, 0), new Vector3(0, -3.7f, 0), new Vector3(-2.25f, 0, 0) };
+	protected static readonly Vector3[] Slots = { new Vector3(0, 3.7f, 0), new Vector3(2.25f, 0, 0), new Vector3(0, -3.7f, 0), new Vector3(-2.25f, 0, 0) };
 
 	protected Play()
 	{
@@ -22,6 +22,9 @@ public abstract class Play
 		Console.SetOut(output);
 		Engine.Load(Scene.Build);
 	}
+
+	// Any exception a script threw while the test played fails it.
+	public void Dispose() => Assert.Empty(Engine.errors);
 
 	protected static GameObject Find(string name) => GameObject.Find(name);
 	protected static T Get<T>(string name) => Find(name).GetComponent<T>();
@@ -41,7 +44,7 @@ public abstract class Play
 		}
 	}
 
-	static float Nearest(int side) => Enumerable.Range(0, 4).Min(i => Vector3.Distance(Find("goalWalking" + i).transform.position, slots[side]));
+	static float Nearest(int side) => Enumerable.Range(0, 4).Min(i => Vector3.Distance(Find("goalWalking" + i).transform.position, Slots[side]));
 	protected static bool Open(int side) => Nearest(side) > 2;
 	protected static bool Blocked(int side) => Nearest(side) < 0.01f;
 
@@ -60,6 +63,28 @@ public abstract class Play
 		Wait(0.5f);
 	}
 
+	protected static int ShownArrow() => Enumerable.Range(0, 4).FirstOrDefault(i => Find("arrow" + i), -1);
+
+	// Kicks through a bonus arrow shown for under 1.5 s, so it is still there when the ball arrives,
+	// and gives the points of that kick; plain goals meanwhile keep the shot timer from running out.
+	protected static int ArrowGoal(out int side)
+	{
+		for (int frames = 90, shown = side = ShownArrow(); ; Engine.Step())
+		{
+			frames = ShownArrow() == shown ? frames + 1 : 0;
+			shown = side = ShownArrow();
+			if (side >= 0 && frames < 90 && Open(side))
+			{
+				int score = ScoreSystem.score;
+				Player.Swipe(Sides[side]);
+				Wait(0.5f);
+				return ScoreSystem.score - score;
+			}
+			int plain = Enumerable.Range(0, 4).FirstOrDefault(s => Open(s) && !Find("arrow" + s), -1);
+			if (Ring > 0.8f && plain >= 0) Score(plain);
+		}
+	}
+
 	protected static void Menu() => Wait(4);
 
 	protected static void Tutorial()
@@ -76,6 +101,23 @@ public abstract class Play
 		Wait(0.5f);
 		Tutorial();
 		Wait(2.1f);
+	}
+
+	// A first game with one goal, ended by the timer: its score becomes the best.
+	protected static int FirstGame()
+	{
+		Match();
+		Score(1);
+		TimeOut();
+		return PlayerPrefs.GetInt("HighScore");
+	}
+
+	protected static void SecondGame()
+	{
+		Tap("play");
+		Wait(0.5f);
+		Tap("skip");
+		Wait(2.2f);
 	}
 
 	protected static void TimeOut() => Until(() => !Find("level"), Controls.gameTimer + 2);
