@@ -82,7 +82,16 @@ public class GameTests : Play
 		Match();
 		Until(() => !Find("arrow1") && Open(1));
 		Player.Swipe("right");
-		Wait(0.6f);
+		Crowd crowd = Get<Crowd>("Crowd");
+		bool Cheers(GameObject c) => c.GetComponent<SpriteRenderer>().sprite != c.GetComponent<CrowdAnimation>().sprites[0];
+		bool right = false, left = false;
+		for (int i = 0; i < 36; i++)
+		{
+			Engine.Step();
+			right |= crowd.crowdRightList.All(Cheers);
+			left |= crowd.crowdLeftList.Any(Cheers);
+		}
+		Assert.True(right && !left);
 		// An arrow shown in the ball's flight would make it +5, as the bonus test checks.
 		int points = Find("one(Clone)") ? 1 : 5;
 		Assert.Equal(points, ScoreSystem.score);
@@ -91,7 +100,6 @@ public class GameTests : Play
 		Assert.Equal("NET3", Get<SpriteRenderer>("NET1").sprite.name);
 		Assert.Single(Enumerable.Range(0, 5), i => Shown("MN" + i));
 		Assert.NotNull(Find("star(Clone)"));
-		Assert.Contains(Get<Crowd>("Crowd").crowdRightList, c => c.GetComponent<SpriteRenderer>().sprite.name != "crowd30" && c.GetComponent<SpriteRenderer>().sprite.name != "crowd40");
 		Assert.InRange(Ring, 0, 0.1f);
 	}
 
