@@ -128,9 +128,8 @@ namespace UnityEngine
 
 	public class Rigidbody2D : Component
 	{
-		public Vector2 velocity;
-		public float mass = 1;
-		public void AddForce(Vector2 force) => velocity = (Vector3)velocity + (Vector3)force * (Engine.FrameTime / mass);
+		internal Vector3 velocity;
+		public void AddForce(Vector2 force) => velocity = velocity + (Vector3)force * Engine.FrameTime;
 	}
 
 	public class AudioClip : Object

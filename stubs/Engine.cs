@@ -307,7 +307,7 @@ namespace UnityEngine
 		static void Physics()
 		{
 			foreach (Rigidbody2D body in Objects.SelectMany(o => o.components.OfType<Rigidbody2D>()).ToList())
-				body.transform.position = body.transform.position + (Vector3)body.velocity * Time.deltaTime;
+				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
 			List<BoxCollider2D> all = Colliders().ToList();
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < all.Count; i++)

@@ -215,9 +215,7 @@ public class GameTests : Play
 		Menu();
 		Tap("play");
 		Wait(0.5f);
-		Until(() => Blocked(0));
-		Player.Swipe("up");
-		Wait(1);
+		Saved(0);
 		Assert.True(Playing("fail"));
 		Assert.Equal(3, ScoreSystem.lifeCounter);
 		Assert.NotNull(Find("life0"));
@@ -229,12 +227,7 @@ public class GameTests : Play
 	public void ThreeSavesEndTheMatch()
 	{
 		Match();
-		for (int i = 0; i < 3; i++)
-		{
-			Until(() => Blocked(i % 4));
-			Player.Swipe(Sides[i % 4]);
-			Wait(0.6f);
-		}
+		for (int side = 0; side < 3; side++) Saved(side);
 		Assert.Equal(3, ScoreSystem.lifeCounter);
 		Assert.Null(Find("level"));
 		Assert.True(Find("gameOver"));

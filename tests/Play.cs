@@ -69,10 +69,11 @@ public abstract class Play : IDisposable
 	// and gives the points of that kick; plain goals meanwhile keep the shot timer from running out.
 	protected static int ArrowGoal(out int side)
 	{
-		for (int frames = 90, shown = side = ShownArrow(); ; Engine.Step())
+		side = ShownArrow();
+		for (int frames = 90; ; Engine.Step())
 		{
-			frames = ShownArrow() == shown ? frames + 1 : 0;
-			shown = side = ShownArrow();
+			frames = ShownArrow() == side ? frames + 1 : 0;
+			side = ShownArrow();
 			if (side >= 0 && frames < 90 && Open(side))
 			{
 				int score = ScoreSystem.score;
