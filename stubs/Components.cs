@@ -109,13 +109,9 @@ namespace UnityEngine
 			return aMax < bMin || bMax < aMin;
 		}
 
-		internal bool Overlaps(Collider2D other)
-		{
-			Vector3[] a = Corners(), b = other.Corners();
-			return !Separated(a, b, a[1] - a[0]) && !Separated(a, b, a[3] - a[0]) && !Separated(a, b, b[1] - b[0]) && !Separated(a, b, b[3] - b[0]);
-		}
-
-		internal bool Contains(Vector3 point) => Overlaps(new Vector3[] { point, point, point, point });
+		// Boxes overlap unless one of their four edge directions separates them.
+		internal bool Overlaps(Collider2D other) => Overlaps(other.Corners()) && other.Overlaps(Corners());
+		internal bool Contains(Vector3 point) => Overlaps(new[] { point });
 
 		bool Overlaps(Vector3[] b)
 		{
