@@ -45,7 +45,10 @@ public static class Player
 	public static string Show()
 	{
 		StringBuilder s = new StringBuilder();
-		var sprites = Engine.Objects.Select(o => o.GetComponent<SpriteRenderer>()).Where(r => r != null && r.enabled && r.sprite != null && r.color.a > 0);
+		// Only what a person sees: sprites at least partly in the camera's view, and not faded out.
+		Bounds view = Camera.main.OrthographicBounds();
+		bool InView(Bounds b) => b.min.x < view.max.x && b.max.x > view.min.x && b.min.y < view.max.y && b.max.y > view.min.y;
+		var sprites = Engine.Objects.Select(o => o.GetComponent<SpriteRenderer>()).Where(r => r != null && r.enabled && r.sprite != null && r.color.a >= 0.05f && InView(r.bounds));
 		foreach (var same in sprites.GroupBy(r => r.name + (r.sprite.name == r.name ? "" : " [" + r.sprite.name + "]")))
 		{
 			Vector3 p = same.First().transform.position;

@@ -216,13 +216,15 @@ public static class Scene
 		Sprite("ScoreBar", level, 0, 0, 1.6f, 0.5f).AddComponent<RePosition>();
 		GameObject scorePos = Make("scorePos", level, 0, 3.8f, -1);
 		scorePos.AddComponent<RePosition>();
-		GameObject lives = Make("lives", level, 0, 0, -1);
+		// Where RePosition puts the row on this screen, as a scene saved at this size holds it: ScoreSystem
+		// remembers the last icon's place before that layout runs.
+		GameObject lives = Make("lives", level, 1.8f, 3.8f, -1);
 		lives.AddComponent<RePosition>();
 
 		ScoreSystem score = game.gameObject.AddComponent<ScoreSystem>();
 		score.scoreText = scorePos.AddComponent<GUIText>();
-		score.lives = Enumerable.Range(0, 3).Select(i => Sprite("life" + i, lives, 0.4f * i - 0.4f, 0, 0.3f, 0.3f)).ToArray();
-		score.livesBg = Enumerable.Range(0, 3).Select(i => Sprite("lifeBg" + i, lives, 0.4f * i - 0.4f, 0, 0.3f, 0.3f, true, 0.1f)).ToArray();
+		score.lives = Enumerable.Range(0, 3).Select(i => Sprite("life" + i, lives, 1.4f + 0.4f * i, 3.8f, 0.3f, 0.3f)).ToArray();
+		score.livesBg = Enumerable.Range(0, 3).Select(i => Sprite("lifeBg" + i, lives, 1.4f + 0.4f * i, 3.8f, 0.3f, 0.3f, true, 0.1f)).ToArray();
 		score.cube = Prefab("dot", 0.15f, 0.15f);
 		score.highScoreText = Sprite("highScoreText", level, 0, 2.5f, 2, 0.5f, true, -2);
 		score.highScoreText.SetActive(false);

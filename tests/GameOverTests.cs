@@ -29,6 +29,7 @@ public class GameOverTests : Play
 	{
 		int best = FirstGame();
 		SecondGame();
+		Vector3 stood = Find("life2").transform.position;
 		Until(() => Time.timeScale == 0, Controls.gameTimer + 3);
 		Assert.NotNull(Find("level"));
 		Assert.True(Shown("transparent"));
@@ -37,7 +38,7 @@ public class GameOverTests : Play
 		Tap("playAdBtn");
 		Assert.Contains("Video ad played to the end", output.ToString());
 		Assert.Equal(1, ScoreSystem.lifeCounter);
-		Assert.NotNull(Find("life2"));
+		Assert.Equal(stood, Find("life2").transform.position);
 		Assert.Null(Find("crossBtn"));
 		Tap("resumeBtn");
 		Wait(1.2f);
