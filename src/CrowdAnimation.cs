@@ -13,13 +13,13 @@ public class CrowdAnimation : MonoBehaviour {
 
 	public void crowd1Anim() {
 
-		StartCoroutine(playAnim());
+		StartCoroutine("playAnim");
 	}
 
 	public void stopAnim() {
 
 		StopCoroutine("playAnim");
-		StartCoroutine(playAnim());
+		StartCoroutine("playAnim");
 	}
 
 	IEnumerator playAnim () {

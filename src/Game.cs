@@ -7,7 +7,7 @@ public class Game : MonoBehaviour
     public GameObject[] keeper;
     public float moveTime;
     private float swapTime;
-    private int tableCounter = 0;
+    private int tableCounter = 1;
     private bool isTableUpdated;
     public GameObject menuObj;
     public GameObject scoreObject;
@@ -280,7 +280,7 @@ public class Game : MonoBehaviour
                 Controls.gameTimer--;
             }
             tableCounter++;
-            fiveTable = fiveTable * tableCounter;
+            fiveTable = 5 * tableCounter;
             isTableUpdated = false;
         }
     }

@@ -13,13 +13,13 @@ public class NetAnimation : MonoBehaviour {
 	
 	public void NetAnim() {
 		
-		StartCoroutine(playAnim());
+		StartCoroutine("playAnim");
 	}
 	
 	public void stopAnim() {
 		
 		StopCoroutine("playAnim");
-		StartCoroutine(playAnim());
+		StartCoroutine("playAnim");
 	}
 
 	public void play () {

@@ -101,6 +101,19 @@ public class GameTests : Play
 		Assert.Single(Enumerable.Range(0, 5), i => Shown("MN" + i));
 		Assert.NotNull(Find("star(Clone)"));
 		Assert.InRange(Ring, 0, 0.1f);
+		// Two quick goals: the second cheer takes over from the first, so its frames still run 1, 2, 3, 0.
+		Until(() => !Find("arrow1") && Open(1));
+		Player.Swipe("right");
+		Wait(0.03f);
+		Player.Swipe("right");
+		Until(() => !Find("kickedBall(Clone)"), 1);
+		CrowdAnimation fan = crowd.crowdRightList[0].GetComponent<CrowdAnimation>();
+		int Frame() => System.Array.IndexOf(fan.sprites, fan.GetComponent<SpriteRenderer>().sprite);
+		for (int i = 0, last = Frame(); i < 50; i++, last = Frame())
+		{
+			Engine.Step();
+			Assert.Contains(Frame(), new[] { last, (last + 1) % 4 });
+		}
 	}
 
 	[Fact]
@@ -137,9 +150,10 @@ public class GameTests : Play
 		}
 		float moveTime = Game.moveTime, timer = Controls.gameTimer;
 		Assert.Equal(5, ArrowGoal(out _));
-		Assert.InRange(ScoreSystem.score, 5, 9);
-		Assert.Equal(moveTime - 0.1f, Game.moveTime, 4);
-		Assert.Equal(timer - 2, Controls.gameTimer);
+		// One step at each five points: 5, 10, 15, 20.
+		Assert.Equal(moveTime - 0.05f * (ScoreSystem.score / 5), Game.moveTime, 4);
+		while (ScoreSystem.score < 20) ArrowGoal(out _);
+		Assert.Equal(timer - ScoreSystem.score / 5, Controls.gameTimer);
 	}
 
 	[Fact]
