@@ -527,6 +527,7 @@ public class Crowd : MonoBehaviour {
 		
 		float t = 0f;
 		float inTime= 0.2f;		
+		bool isBlinking = false;
 		
 		SpriteRenderer flash = Instantiate (flashLight, objPos , Quaternion.identity) as SpriteRenderer;
 		

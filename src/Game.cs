@@ -321,15 +321,14 @@ public class Game : MonoBehaviour
                 if (success)
                 {
                     Debug.Log("connected to ur id on play services");
+                    Social.ReportScore(PlayerPrefs.GetInt("HighScore", 0), "YOUR_LEADERBOARD_ID", success =>
+                    {
+                    });
                 }
                 else
                 {
                     Debug.Log("unable to connect ur id on play services");
                 }
-            });
-
-            Social.ReportScore(PlayerPrefs.GetInt("HighScore", 0), "YOUR_LEADERBOARD_ID", success =>
-            {
             });
         }
 		Appprix.PostScore(String.Empty+ScoreSystem.score.ToString());

@@ -36,7 +36,7 @@ public class GameOver : MonoBehaviour {
 			destroyList.Add(obj);
 		}
 		for (int i = 0; i < tempList.Count; i++) {
-			tempList[i].transform.position = new Vector3(tempList[i].transform.position.x - tempList[i].GetComponent<SpriteRenderer>().sprite.bounds.extents.x * 2 * 3 / 2, tempList[i].transform.position.y, tempList[i].transform.position.z);
+			tempList[i].transform.position = new Vector3(tempList[i].transform.position.x - tempList[i].GetComponent<SpriteRenderer>().sprite.bounds.extents.x * 2 * str.Length / 2, tempList[i].transform.position.y, tempList[i].transform.position.z);
 		}
 		tempList.Clear ();
 	}

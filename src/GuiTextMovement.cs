@@ -16,6 +16,6 @@ public class GuiTextMovement : MonoBehaviour
 	}
 	void LateUpdate()
 	{
-		transform.position = camera.WorldToViewportPoint(target.position) + ScreenOffset;
+		transform.position = camera.WorldToViewportPoint(target.position + WorldOffset) + ScreenOffset;
 	}
 }

@@ -170,21 +170,20 @@ public class MenuButtons : MonoBehaviour
 		}
 		if(gameObject.name == "leaderBoard")
 		{
-			// The leaderboard UI opens only inside the success callback, while the score report
-			// below is sent straight away without waiting for it.
+			// The leaderboard UI opens and the score is reported only once sign-in has succeeded.
 			Social.localUser.Authenticate((bool success) =>
 			                              {
 				if(success){
 					Debug.Log ("connected to ur id on play services");
 					PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
+					// Reports the stored best score, which is 0 when none has been saved.
+					Social.ReportScore(PlayerPrefs.GetInt("HighScore",0), "YOUR_LEADERBOARD_ID", (bool success) =>
+					                   {
+						
+					});
 				}else{
 					Debug.Log ("unable to connect ur id on play services");
 				}
-			});
-			// Reports the stored best score, which is 0 when none has been saved.
-			Social.ReportScore(PlayerPrefs.GetInt("HighScore",0), "YOUR_LEADERBOARD_ID", (bool success) =>
-			                   {
-				
 			});
 		}
 		if(gameObject.name == "rate")

@@ -33,6 +33,7 @@ public class MotivationalAnimation : MonoBehaviour
 		if(Input.GetKey(KeyCode.Escape))
 		{
 			StopAnim();
+			GetComponent<SpriteRenderer>().enabled = false;
 		}
 	}
 

@@ -68,7 +68,8 @@ public class MotivationalScaleAnim : MonoBehaviour
 
 	public void stopAnim()
 	{
-		StopCoroutine("stopAnim");
+		StopCoroutine("scaleAnim");
+		oncePlayed = false;
 		GetComponent<SpriteRenderer>().enabled = false;
 	}
 

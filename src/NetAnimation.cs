@@ -42,10 +42,9 @@ public class NetAnimation : MonoBehaviour {
 		for (int i=0; i<sprites.Length; i++) {
 			yield return new WaitForSeconds(0.05f);
 			GetComponent<SpriteRenderer>().sprite = sprites[i];
-			// Resetting to 0 is followed by i++, so later passes start at sprite 1: with four
-			// sprites the order is 0, 1, 2, 3, 1, 2, 3.
+			// Resetting to -1 is followed by i++, so every pass starts again at sprite 0.
 			if (i == sprites.Length -1) { 
-				i=0; 
+				i=-1; 
 			}
 		}
 	}

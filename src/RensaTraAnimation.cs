@@ -45,7 +45,7 @@ public class RensaTraAnimation : MonoBehaviour {
 			yield return new WaitForSeconds(timeToSwitch);
 			GetComponent<SpriteRenderer>().sprite = sprites[i];
 			if (i == sprites.Length -1) { 
-				i=0; 
+				i=-1; 
 			}
 		}
 	}

@@ -10,7 +10,8 @@ public class Shake : MonoBehaviour {
 	private Vector3 camFinalPos;
 	public void shakeMe()
 	{
-		camInitialPos = transform.position;
+		if(transform.position != camFinalPos)
+			camInitialPos = transform.position;
 		StartCoroutine(shake(0.1f));
 	}
 	

@@ -47,15 +47,15 @@ public class ScriptTests
 		Assert.Equal("up", Shown(blink));
 		Assert.Equal("frame2", Shown(player));
 		Assert.Equal(0.45f / 10.1f, ring.renderer.material.GetFloat("_Cutoff"), 2);
-		Assert.Equal(new Vector3(0.5f, 0.5f, 10), label.transform.position);
-		parent.transform.position = new Vector3(2.8125f, 5, 0);
+		Assert.Equal(new Vector3(0.5f, 0.7f, 10), label.transform.position);
+		parent.transform.position = new Vector3(2.8125f, 3, 0);
 		Engine.Step();
 		Assert.Equal(new Vector3(1, 1, 10), label.transform.position);
 		Engine.Run(10);
 		Assert.InRange(ring.renderer.material.GetFloat("_Cutoff"), 0.04f, 0.05f);
 		Assert.Equal("frame2", Shown(player));
 		anim.playLoopAnim(0.1f);
-		Engine.Run(0.45f);
+		Engine.Run(0.55f);
 		Assert.Equal("frame1", Shown(player));
 		anim.stopLoop();
 		Engine.Run(0.3f);
