@@ -14,13 +14,12 @@ public class CircularProgress : MonoBehaviour {
 
 	IEnumerator RadialProgress(){
 
-		float rate = 1/_time;
 		float i = 0;
 
 
 		while(i < 1){
 
-			i += Time.deltaTime/_time * 1.0f;
+			i += Time.deltaTime/_time;
 
 			gameObject.renderer.material.SetFloat("_Cutoff", i);
 

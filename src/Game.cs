@@ -331,7 +331,7 @@ public class Game : MonoBehaviour
                 }
             });
         }
-		Appprix.PostScore(String.Empty+ScoreSystem.score.ToString());
+		Appprix.PostScore(ScoreSystem.score.ToString());
         ScoreSystem.lifeCounter = 3;
         foreach (GameObject temp in GameObject.Find("Game").GetComponent<Controls>().ballList)
         {
@@ -596,8 +596,6 @@ public class Game : MonoBehaviour
             Destroy(GameObject.Find("tutorial"));
             GameObject.Find("skip").GetComponent<SpriteRenderer>().enabled =false;
             GameObject.Find("skip").GetComponent<BoxCollider2D>().enabled = false;
-            Vector2 upperCorner = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
-            Vector2 bottomCorner = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, Screen.height));
             switcher = 4;
             GameObject.Find("goodluck").GetComponent<SpriteRenderer>().enabled = true;
 

@@ -18,8 +18,8 @@ public class HandAnimation : MonoBehaviour {
 
 	void Start () {
 		transform.position = new Vector3 (0, 0, transform.position.z);
-		handSpeedVertical = Vector2.Distance (Camera.main.ScreenToWorldPoint (new Vector2 (Screen.width / 2, Screen.height)), Camera.main.ScreenToWorldPoint (new Vector3 (Screen.width / 2, Screen.height / 2))) / 1;
-		handSpeedHorizontal = Vector2.Distance (Camera.main.ScreenToWorldPoint (new Vector2 (Screen.width , Screen.height / 2)), Camera.main.ScreenToWorldPoint (new Vector3 (Screen.width / 2, Screen.height / 2))) / 1;
+		handSpeedVertical = Vector2.Distance (Camera.main.ScreenToWorldPoint (new Vector2 (Screen.width / 2, Screen.height)), Camera.main.ScreenToWorldPoint (new Vector3 (Screen.width / 2, Screen.height / 2)));
+		handSpeedHorizontal = Vector2.Distance (Camera.main.ScreenToWorldPoint (new Vector2 (Screen.width , Screen.height / 2)), Camera.main.ScreenToWorldPoint (new Vector3 (Screen.width / 2, Screen.height / 2)));
 	}
 	
 	// Update is called once per frame
@@ -173,7 +173,6 @@ public class HandAnimation : MonoBehaviour {
 	}
 
 	IEnumerator fadeOut() {
-		float alpha = 1f;
 		float time = 1f;
 		while (time < 2.85f) {
 			time += .01f;

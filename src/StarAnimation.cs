@@ -47,7 +47,7 @@ public class StarAnimation : MonoBehaviour {
 		for (float t=0f; t < 1f; t+=Time.deltaTime/inTime)
 		{
 			transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
-			transform.position = (Vector2) Vector2.Lerp(fromPos, toPos, t);
+			transform.position = Vector2.Lerp(fromPos, toPos, t);
 			transform.GetComponent<SpriteRenderer>().color = new Color(transform.GetComponent<SpriteRenderer>().color.r, transform.GetComponent<SpriteRenderer>().color.g, transform.GetComponent<SpriteRenderer>().color.b, 1 - t);
 
 			yield return null;
