@@ -117,24 +117,24 @@ public class AdLogic : MonoBehaviour {
 
 	void textGenerator(string str, Vector3 pos, int selection){
 
-		float getXPos = pos.x;
+		float xPos = pos.x;
 
 		for(int i=0; i<str.Length; i++){
-			string checkforBlankSpace = str[i].ToString();
-			int _num = int.Parse(checkforBlankSpace);
-			GameObject TempNumber = Instantiate(scoreArray[_num], Vector3.zero, Quaternion.identity) as GameObject;
+			string digit = str[i].ToString();
+			int number = int.Parse(digit);
+			GameObject TempNumber = Instantiate(scoreArray[number], Vector3.zero, Quaternion.identity) as GameObject;
 
-			getXPos += TempNumber.GetComponent<SpriteRenderer>().sprite.bounds.extents.x;
+			xPos += TempNumber.GetComponent<SpriteRenderer>().sprite.bounds.extents.x;
 
 			if(selection == 0){
-				TempNumber.transform.position = new Vector3(getXPos, pos.y - 0.5f, pos.z);
+				TempNumber.transform.position = new Vector3(xPos, pos.y - 0.5f, pos.z);
 			}
 
 			if(selection == 1){
-				TempNumber.transform.position = new Vector3(getXPos - moreToScore.GetComponent<SpriteRenderer>().sprite.bounds.extents.x + 0.4f, pos.y, pos.z);
+				TempNumber.transform.position = new Vector3(xPos - moreToScore.GetComponent<SpriteRenderer>().sprite.bounds.extents.x + 0.4f, pos.y, pos.z);
 			}
 
-			getXPos += TempNumber.GetComponent<SpriteRenderer>().sprite.bounds.extents.x;
+			xPos += TempNumber.GetComponent<SpriteRenderer>().sprite.bounds.extents.x;
 			tempList.Add(TempNumber);
 			TempNumber.transform.parent = scoreText.transform;
 			destroyList.Add(TempNumber);

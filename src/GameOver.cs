@@ -21,17 +21,17 @@ public class GameOver : MonoBehaviour {
 	}
 
 	void textGenerator(string str, Vector3 pos) {
-		string temp;
+		string digit;
 		int number;
-		float posl = pos.x;
+		float xPos = pos.x;
 		// Score container position
 		for (int i = 0; i < str.Length; i++) {
-			temp = str [i].ToString();
-			number = int.Parse(temp);
+			digit = str [i].ToString();
+			number = int.Parse(digit);
 			GameObject obj = Instantiate(scoreArray[number], Vector3.zero, Quaternion.identity)as GameObject;
-			posl += obj.GetComponent<SpriteRenderer>().sprite.bounds.extents.x;
-			obj.transform.position = new Vector3(posl, pos.y - .5f, pos.z);
-			posl += obj.GetComponent<SpriteRenderer>().sprite.bounds.extents.x;
+			xPos += obj.GetComponent<SpriteRenderer>().sprite.bounds.extents.x;
+			obj.transform.position = new Vector3(xPos, pos.y - .5f, pos.z);
+			xPos += obj.GetComponent<SpriteRenderer>().sprite.bounds.extents.x;
 			tempList.Add(obj);
 			destroyList.Add(obj);
 		}

@@ -8,7 +8,7 @@ public class HighScore : MonoBehaviour {
 	Vector3 endPosTop;
 	Vector3 endPosBottom;
 	Vector3 thisrotation;
-	float deltaY;
+	float rotationStep;
 	float time;
 	float speed;
 
@@ -16,23 +16,23 @@ public class HighScore : MonoBehaviour {
 		thisrotation = transform.rotation.eulerAngles;
 
 		time = 0.1f + Random.Range (0f, 1f) * 2;
-		Vector3 newVector3 = new Vector3 ();
+		Vector3 screenPoint = new Vector3 ();
 
-		newVector3.y = Screen.height;
-		newVector3.x = Screen.width * 0.3f + Random.Range (0f, 1f) * 0.1f * Screen.width;
-		endPosleft = Camera.main.ScreenToWorldPoint (new Vector3 (newVector3.x, transform.position.y, transform.position.z));
+		screenPoint.y = Screen.height;
+		screenPoint.x = Screen.width * 0.3f + Random.Range (0f, 1f) * 0.1f * Screen.width;
+		endPosleft = Camera.main.ScreenToWorldPoint (new Vector3 (screenPoint.x, transform.position.y, transform.position.z));
 
-		newVector3.y = Screen.height;
-		newVector3.x = Screen.width * 0.7f + Random.Range (0f, 1f) * 0.1f * Screen.width;
-		endPosRight = Camera.main.ScreenToWorldPoint (new Vector3 (newVector3.x, transform.position.y, transform.position.z));
+		screenPoint.y = Screen.height;
+		screenPoint.x = Screen.width * 0.7f + Random.Range (0f, 1f) * 0.1f * Screen.width;
+		endPosRight = Camera.main.ScreenToWorldPoint (new Vector3 (screenPoint.x, transform.position.y, transform.position.z));
 
-		newVector3.y = Screen.height * 0.7f + Random.Range (0f, 1f) * 0.1f * Screen.height;
-		newVector3.x = Screen.width;
-		endPosTop = Camera.main.ScreenToWorldPoint (new Vector3 (transform.position.x, newVector3.y, transform.position.z));
+		screenPoint.y = Screen.height * 0.7f + Random.Range (0f, 1f) * 0.1f * Screen.height;
+		screenPoint.x = Screen.width;
+		endPosTop = Camera.main.ScreenToWorldPoint (new Vector3 (transform.position.x, screenPoint.y, transform.position.z));
 
-		newVector3.y = Screen.height * 0.3f + Random.Range (0f, 1f) * 0.1f * Screen.height;
-		newVector3.x = Screen.width;
-		endPosBottom = Camera.main.ScreenToWorldPoint (new Vector3 (transform.position.x, newVector3.y, transform.position.z));
+		screenPoint.y = Screen.height * 0.3f + Random.Range (0f, 1f) * 0.1f * Screen.height;
+		screenPoint.x = Screen.width;
+		endPosBottom = Camera.main.ScreenToWorldPoint (new Vector3 (transform.position.x, screenPoint.y, transform.position.z));
 
 		if (gameObject.tag == "0") {
 			speed = Vector3.Distance(endPosTop,transform.position) / time;
@@ -51,11 +51,11 @@ public class HighScore : MonoBehaviour {
 	}
 
 	public void fadeOut() {
-		StartCoroutine (fadeOutArrows ());
+		StartCoroutine (fadeOutDot ());
 	}
 
 	
-	IEnumerator fadeOutArrows() {
+	IEnumerator fadeOutDot() {
 		float alpha = 1f;
 		while (alpha > 0f) {
 			gameObject.GetComponent<SpriteRenderer> ().color = new Color (gameObject.GetComponent<SpriteRenderer> ().color.r, gameObject.GetComponent<SpriteRenderer> ().color.g, gameObject.GetComponent<SpriteRenderer> ().color.b, alpha);
@@ -69,9 +69,9 @@ public class HighScore : MonoBehaviour {
 
 	void Update () {
 
-		deltaY += Time.deltaTime * 3;
+		rotationStep += Time.deltaTime * 3;
 
-		thisrotation.z += deltaY;
+		thisrotation.z += rotationStep;
 		transform.rotation = Quaternion.Euler (thisrotation);
 
 		if (gameObject.tag == "0") {
