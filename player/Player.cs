@@ -13,12 +13,15 @@ public static class Player
 		return new Vector2(v.x * Screen.width, v.y * Screen.height);
 	}
 
-	// Presses and releases the pointer where the named object is; whatever lies foremost takes it.
+	// Presses and releases the pointer where the named object is, if that is on the screen; whatever
+	// lies foremost takes it.
 	public static bool Tap(string name)
 	{
 		GameObject target = GameObject.Find(name);
 		if (!target) return false;
-		Engine.Press(ScreenPoint(target.transform.position));
+		Vector2 point = ScreenPoint(target.transform.position);
+		if (point.x < 0 || point.x > Screen.width || point.y < 0 || point.y > Screen.height) return false;
+		Engine.Press(point);
 		Engine.Step();
 		Engine.Release();
 		Engine.Step();
