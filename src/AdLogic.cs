@@ -54,7 +54,7 @@ public class AdLogic : MonoBehaviour {
 			GameObject.Find("progress").GetComponent<CircularProgress>().StartCircularProgress(Controls.gameTimer);
 			GameObject.Find("pause").GetComponent<SpriteRenderer>().enabled = true;
 			GameObject.Find("pause").GetComponent<BoxCollider2D>().enabled = true;
-			GameObject.Find("soundManager").SendMessage("aManinMenuStop");
+			GameObject.Find("soundManager").SendMessage("aMainMenuStop");
 			GameObject.Find("soundManager").SendMessage("aChantingPlay");
 		}
 	}
@@ -66,7 +66,7 @@ public class AdLogic : MonoBehaviour {
 		moveUp = true;
 		GameObject.Find("pause").GetComponent<SpriteRenderer>().enabled = false;
 		GameObject.Find("pause").GetComponent<BoxCollider2D>().enabled = false;
-		GameObject.Find("soundManager").SendMessage("aManinMenuPlay");
+		GameObject.Find("soundManager").SendMessage("aMainMenuPlay");
 		GameObject.Find("soundManager").SendMessage("audioChantingPause");
 		StartCoroutine(move(centerPos));
 		string scoreTextString = ScoreSystem.score.ToString();

@@ -341,7 +341,7 @@ public class Game : MonoBehaviour
         Destroy(GameObject.Find("level"));
         Destroy(GameObject.Find("ball"));
         GameObject.Find("manager").GetComponent<Manager>().SendMessage("gameOverState");
-        GameObject.Find("soundManager").SendMessage("aManinMenuPlay");
+        GameObject.Find("soundManager").SendMessage("aMainMenuPlay");
         GameObject.Find("soundManager").SendMessage("audioChantingStop");
         GameObject.Find("play").tag = "startButton";
         GameObject.Find("play").GetComponent<BoxCollider2D>().enabled = true;

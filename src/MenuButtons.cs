@@ -142,7 +142,7 @@ public class MenuButtons : MonoBehaviour
 			if(gameObject.tag == "startButton")
 			{
 				StartCoroutine(hideMenu());
-				GameObject.Find("soundManager").SendMessage("aManinMenuStop");
+				GameObject.Find("soundManager").SendMessage("aMainMenuStop");
 
 			}
 
@@ -153,7 +153,7 @@ public class MenuButtons : MonoBehaviour
 				gameObject.SetActive(false);
 				sound.GetComponent<SpriteRenderer>().enabled = false;
 				sound.GetComponent<BoxCollider2D>().enabled = false;
-				GameObject.Find("soundManager").SendMessage("aManinMenuStop");	
+				GameObject.Find("soundManager").SendMessage("aMainMenuStop");	
 				GameObject.Find("soundManager").SendMessage("aChantingPlay");	
 				soccerSprite.enabled = false;
 				if(Application.platform == RuntimePlatform.Android)
@@ -199,7 +199,7 @@ public class MenuButtons : MonoBehaviour
 			transparent.enabled = true;
 			soccerSprite.enabled = true;
 			play.SetActive(true);
-			GameObject.Find("soundManager").SendMessage("aManinMenuPlay");	
+			GameObject.Find("soundManager").SendMessage("aMainMenuPlay");	
 			GameObject.Find("soundManager").SendMessage("audioChantingPause");	
 			sound.GetComponent<SpriteRenderer>().enabled = true;
 			sound.GetComponent<BoxCollider2D>().enabled = true;
@@ -233,7 +233,7 @@ public class MenuButtons : MonoBehaviour
 		{
 			GameObject.Find("adLogic").SendMessage("videoBtnPressedState");
 			GameObject.Find("UnityAdsHelper").SendMessage("displayAD");
-			StartCoroutine(waitforVieoPressedState());
+			StartCoroutine(waitforVideoPressedState());
 		}
 
 		if(gameObject.name == "appprixTournament")
@@ -259,7 +259,7 @@ public class MenuButtons : MonoBehaviour
 			GameObject.Find("adLogic").SendMessage("disable");
 		}
 	}
-	IEnumerator waitforVieoPressedState()
+	IEnumerator waitforVideoPressedState()
 	{
 		yield return new WaitForSeconds(0.2f);
 

@@ -18,14 +18,14 @@ public class SoundManager : MonoBehaviour {
 	
 	void Start () {
 
-		aManinMenuPlay();
+		aMainMenuPlay();
 	}
 
-	void aManinMenuPlay(){
+	void aMainMenuPlay(){
 		mainmenu.audio.Play();
 	}
 
-	void aManinMenuStop(){
+	void aMainMenuStop(){
 
 		mainmenu.audio.Stop();
 	}
