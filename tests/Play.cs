@@ -52,15 +52,17 @@ public abstract class Play : IDisposable
 	{
 		Vector3 net = Find("NET" + side).transform.position;
 		float pace = Vector3.Distance(Slots[0], Slots[1]) / Game.moveTime;
-		for (float t = 0; t < 0.35f; t += 1 / 60f)
-			foreach (Transform keeper in Game.keeper.Select(k => k.transform))
+		foreach (Transform keeper in Game.keeper.Select(k => k.transform))
+		{
+			Vector3 across = keeper.rotation * Vector3.up, way = Slots.Contains(keeper.position) ? Vector3.zero : keeper.rotation * Vector3.right;
+			float stop = Slots.Select(s => s - keeper.position).Where(d => d.x * way.x + d.y * way.y > d.magnitude * 0.99f).Select(d => d.magnitude).DefaultIfEmpty(0).Min();
+			for (float t = 0; t < 0.35f; t += 1 / 60f)
 			{
-				Vector3 across = keeper.rotation * Vector3.up, way = Slots.Contains(keeper.position) ? Vector3.zero : keeper.rotation * Vector3.right;
-				float stop = Slots.Select(s => s - keeper.position).Where(d => d.x * way.x + d.y * way.y > d.magnitude * 0.99f).Select(d => d.magnitude).DefaultIfEmpty(0).Min();
 				Vector3 ball = net * Math.Min(t / 0.3f, 1) - keeper.position - way * Math.Min(pace * (t + 0.05f), stop);
 				float along = Math.Clamp(ball.x * across.x + ball.y * across.y, -0.6f, 0.6f);
 				if ((ball - across * along).magnitude < 0.5f) return false;
 			}
+		}
 		return true;
 	}
 	protected static bool Blocked(int side) => Nearest(side) < 0.01f;
