@@ -89,11 +89,11 @@ public abstract class Play : IDisposable
 	protected static int ArrowGoal(out int side)
 	{
 		side = ShownArrow();
-		for (int frames = 90; ; Engine.Step())
+		for (float shownAt = float.MinValue; ; Engine.Step())
 		{
-			frames = ShownArrow() == side ? frames + 1 : 0;
+			if (ShownArrow() != side) shownAt = Time.timeSinceLevelLoad;
 			side = ShownArrow();
-			if (side >= 0 && frames < 90 && Open(side))
+			if (side >= 0 && Time.timeSinceLevelLoad - shownAt < 1.5f && Open(side))
 			{
 				int score = ScoreSystem.score;
 				Player.Swipe(Sides[side]);
@@ -101,7 +101,12 @@ public abstract class Play : IDisposable
 				return ScoreSystem.score - score;
 			}
 			int plain = Enumerable.Range(0, 4).FirstOrDefault(s => Open(s) && !Find("arrow" + s), -1);
-			if (Ring > 0.8f && plain >= 0) Score(plain);
+			if (Ring > 0.8f && plain >= 0)
+			{
+				Score(plain);
+				// An arrow that came up during that kick is of unknown age: wait for the next.
+				if (ShownArrow() != side) { side = ShownArrow(); shownAt = float.MinValue; }
+			}
 		}
 	}
 
